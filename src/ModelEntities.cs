@@ -67,7 +67,7 @@ namespace APP_MODEL.ModelData
             // passed through the constructor.
             if (!optionsBuilder.IsConfigured)
             {
-                optionsBuilder.UseSqlServer("Data Source=172.31.26.217;Initial Catalog=INDOPAYROLL_SIT;User ID=app_user;Password=YOUR_PASSWORD;Trust Server Certificate=True;Command Timeout=300");
+                optionsBuilder.UseSqlServer(_connectionString);
             }
         }
 
@@ -1453,6 +1453,9 @@ namespace APP_MODEL.ModelData
                     .HasMaxLength(255)
                     .IsUnicode(false);
             });
+
+            OnModelCreatingGeneratedProcedures(modelBuilder);
+            OnModelCreatingGeneratedFunctions(modelBuilder);
         }
         #endregion
 
@@ -1514,8 +1517,7 @@ namespace APP_MODEL.ModelData
         #endregion
 
         /// <summary>
-        /// Accepts a connection string. Note that OnConfiguring decides which connection settings
-        /// are actually used.
+        /// Accepts a connection string.
         /// </summary>
         public ModelEntities(string connectionString)
         {
