@@ -79,10 +79,10 @@ namespace APP_MODEL.Stubs
 
             var arguments = call.Groups[3].Value.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
                 .Select(placeholder => Parameter(command, placeholder.TrimStart('@')))
+                .Select(a => (Name: a.ParameterName.TrimStart('@'), Text: a.Value is DBNull || a.Value == null ? null : Convert.ToString(a.Value, CultureInfo.InvariantCulture)))
                 .ToList();
-            Calls.Add(call.Groups[2].Value + " " + string.Join(", ", arguments.Select(a =>
-                a.ParameterName.TrimStart('@') + "=" + (a.Value is DBNull || a.Value == null ? "NULL" : Convert.ToString(a.Value, CultureInfo.InvariantCulture)))));
-            Parameter(command, call.Groups[1].Value).Value = arguments.Count(a => !(a.Value is DBNull || a.Value == null));
+            Calls.Add(call.Groups[2].Value + " " + string.Join(", ", arguments.Select(a => a.Name + "=" + (a.Text ?? "NULL"))));
+            Parameter(command, call.Groups[1].Value).Value = arguments.Count(a => a.Text != null);
 
             // As a procedure running with NOCOUNT ON answers.
             return InterceptionResult<int>.SuppressWithResult(-1);
