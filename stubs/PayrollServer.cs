@@ -23,7 +23,7 @@ namespace APP_MODEL.Stubs
     public class PayrollServer : DbCommandInterceptor, IDbConnectionInterceptor, IDisposable
     {
         private static readonly Regex ProcedureCall = new Regex(@"^\s*EXEC @(\w+) = \[dbo\]\.\[(\w+)\]\s*(.*?)\s*$", RegexOptions.Singleline);
-        private static readonly Regex FunctionCall = new Regex(@"\[dbo\]\.\[get_Cal_Tax_Alloowance_Bonus\]\(\s*(@\w+)\s*,\s*(@\w+)\s*,\s*(@\w+)\s*,\s*(@\w+)\s*\)");
+        private static readonly Regex FunctionCall = new Regex(@"\[dbo\]\.\[get_Cal_Tax_Alloowance_Bonus\]\(\s*(@\w+|NULL)\s*,\s*(@\w+|NULL)\s*,\s*(@\w+|NULL)\s*,\s*(@\w+|NULL)\s*\)");
 
         // The function's body on the store: the bonus tax allowance rows of one employee, one year,
         // from the first month to the current one.
