@@ -15,7 +15,7 @@ namespace APP_MODEL.ModelData
     public class ModelEntities : DbContext
     {
         private IModelEntitiesProcedures _procedures;
-        private string _connectionString = "Data Source=172.31.26.217;initial catalog=INDOPAYROLL_SIT;Persist Security Info=True;User ID=app_user;Password=YOUR_PASSWORD;TrustServerCertificate=True;Encrypt=False;";
+        private string _connectionString = "Data Source=172.31.26.217;initial catalog=INDOPAYROLL_SIT;Persist Security Info=True;User ID=app_user;Password=YOUR_PASSWORD;Encrypt=True;TrustServerCertificate=False;";
         public ModelEntities()
         { }
         /// <summary>

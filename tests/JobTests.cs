@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using APP_MODEL.ModelData;
 using APP_MODEL.Stubs;
+using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
 
@@ -23,6 +24,12 @@ namespace APP_MODEL.Tests
             Assert.Equal(connectionString, db.Database.GetConnectionString());
             Assert.Equal(32, db.Model.GetEntityTypes().Count());
             Assert.Equal(System.Data.ConnectionState.Closed, db.Database.GetDbConnection().State);
+
+            // The default settings encrypt the connection and check the server's certificate.
+            using var defaults = new ModelEntities();
+            var settings = new SqlConnectionStringBuilder(defaults.Database.GetConnectionString());
+            Assert.Equal(SqlConnectionEncryptOption.Mandatory, settings.Encrypt);
+            Assert.False(settings.TrustServerCertificate);
         }
 
         [Fact]
