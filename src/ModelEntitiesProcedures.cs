@@ -82,13 +82,13 @@ namespace APP_MODEL.ModelData
             }; 
 
             // Values travel as parameters and are never spliced into the SQL text.
-            var _ = await _context.Database.ExecuteSqlRawAsync("EXEC @returnValue = [dbo].[SP_CALCULATE_PMK_EMPLOYEE] @ORGANIZATION_ID, @Calculation_ID, @Employee_ID_Param, @PPH21_Tax", sqlParameters, cancellationToken);
+            var rowCount = await _context.Database.ExecuteSqlRawAsync("EXEC @returnValue = [dbo].[SP_CALCULATE_PMK_EMPLOYEE] @ORGANIZATION_ID, @Calculation_ID, @Employee_ID_Param, @PPH21_Tax", sqlParameters, cancellationToken);
 
             // Output values exist only after the command completes, so this read comes after the
             // await. It is skipped when the caller passed no holder.
             returnValue?.SetValue(parameterreturnValue.Value); 
 
-            return _;
+            return rowCount;
         }
 
         /// <summary>
@@ -134,11 +134,11 @@ namespace APP_MODEL.ModelData
                 parameterreturnValue
             }; 
 
-            var _ = await _context.Database.ExecuteSqlRawAsync("EXEC @returnValue = [dbo].[SP_CALCULATION_LOG] @Calculation_ID, @Calculation_Details, @Calculate_Status", sqlParameters, cancellationToken);
+            var rowCount = await _context.Database.ExecuteSqlRawAsync("EXEC @returnValue = [dbo].[SP_CALCULATION_LOG] @Calculation_ID, @Calculation_Details, @Calculate_Status", sqlParameters, cancellationToken);
 
             returnValue?.SetValue(parameterreturnValue.Value); 
 
-            return _;
+            return rowCount;
         }
 
         /// <summary>
@@ -200,11 +200,11 @@ namespace APP_MODEL.ModelData
                 parameterreturnValue
             }; 
 
-            var _ = await _context.Database.ExecuteSqlRawAsync("EXEC @returnValue = [dbo].[SP_COPY_TRANSACTION_EMPLOYEE] @Calculation_Id, @Employee_Id, @Month_Copy, @Year_Copy, @Is_Rollback", sqlParameters, cancellationToken);
+            var rowCount = await _context.Database.ExecuteSqlRawAsync("EXEC @returnValue = [dbo].[SP_COPY_TRANSACTION_EMPLOYEE] @Calculation_Id, @Employee_Id, @Month_Copy, @Year_Copy, @Is_Rollback", sqlParameters, cancellationToken);
 
             returnValue?.SetValue(parameterreturnValue.Value); 
 
-            return _;
+            return rowCount;
         }
 
         /// <summary>
@@ -273,11 +273,11 @@ namespace APP_MODEL.ModelData
 
             // Organization_Id comes last in this EXEC, unlike the calculation call, where it comes
             // first. Keep the order the procedure declares.
-            var _ = await _context.Database.ExecuteSqlRawAsync("EXEC @returnValue = [dbo].[SP_UPDATE_PEMBETULAN_YEAREND] @Calculation_ID, @Calculation_ID_Before, @Employee_ID, @Payroll_Month, @Payroll_Year, @Organization_Id", sqlParameters, cancellationToken);
+            var rowCount = await _context.Database.ExecuteSqlRawAsync("EXEC @returnValue = [dbo].[SP_UPDATE_PEMBETULAN_YEAREND] @Calculation_ID, @Calculation_ID_Before, @Employee_ID, @Payroll_Month, @Payroll_Year, @Organization_Id", sqlParameters, cancellationToken);
 
             returnValue?.SetValue(parameterreturnValue.Value); 
 
-            return _;
+            return rowCount;
         }
     }
 }
